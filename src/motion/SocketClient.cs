@@ -1,0 +1,38 @@
+using System;
+using System.Text;
+using System.Net.Sockets;
+
+namespace motion
+{
+    class SocketClient
+    {
+        /// <summary>
+        /// 与服务端连接
+        /// </summary>
+        public void Connect(Socket sock)
+        {
+            SocketAsyncEventArgs args = new SocketAsyncEventArgs();
+            byte[] data = new byte[sock.ReceiveBufferSize];
+            args.SetBuffer(data, 0, data.Length);
+            args.Completed += new EventHandler<SocketAsyncEventArgs>(SendOrReceiveCompleted);
+            sock.ReceiveAsync(args);
+        }
+        /// <summary>
+        /// 发送或接收完成后执行
+        /// </summary>
+        private void SendOrReceiveCompleted(object sender, SocketAsyncEventArgs e)
+        {
+            switch (e.LastOperation)
+            {
+                case SocketAsyncOperation.Receive:
+                    byte[] data = new byte[e.BytesTransferred];//接收到的服务端发的数据
+                    Array.Copy(e.Buffer, data, data.Length);
+                    string value = Encoding.UTF8.GetString(data);
+                    ((Socket)sender).ReceiveAsync(e);//这里不要开社死循环
+                    break;
+                case SocketAsyncOperation.Send:
+                    break;
+            }
+        }
+    }
+}
