@@ -7,7 +7,7 @@ using WIFIRobotCMDEngineV2;
 
 namespace WIFIRobotCMDEngineV2
 {
-    class Varity
+    public class Varity
     {
         [DllImport("User32.dll", EntryPoint = "FindWindow")]
         private extern static IntPtr FindWindow(string lpClassName, string lpWindowName);

@@ -4,7 +4,7 @@ using System.Net.Sockets;
 
 namespace motion
 {
-    class SocketClient
+    public class SocketClient
     {
         /// <summary>
         /// 与服务端连接
@@ -28,7 +28,8 @@ namespace motion
                     byte[] data = new byte[e.BytesTransferred];//接收到的服务端发的数据
                     Array.Copy(e.Buffer, data, data.Length);
                     string value = Encoding.UTF8.GetString(data);
-                    ((Socket)sender).ReceiveAsync(e);//这里不要开社死循环
+                    if (0 < e.BytesTransferred)
+                        ((Socket)sender).ReceiveAsync(e);//这里不要开社死循环
                     break;
                 case SocketAsyncOperation.Send:
                     break;
