@@ -57,6 +57,7 @@ namespace Routrek.SSHC
         private readonly SshClient _client;
         private readonly ISSHConnectionEventReceiver _receiver;
         private readonly ConcurrentQueue<PortForwardingCheckResult> _checked = new ConcurrentQueue<PortForwardingCheckResult>();
+        private bool _disconnected;
 
         private SSHConnection(SshClient client, ISSHConnectionEventReceiver receiver)
         {
@@ -138,7 +139,16 @@ namespace Routrek.SSHC
         /// </summary>
         public void Disconnect(string msg)
         {
-            _client.Disconnect();
+            // a receiver may disconnect again from a channel that this disconnect closes
+            lock (_client)
+            {
+                if (_disconnected)
+                {
+                    return;
+                }
+                _disconnected = true;
+                _client.Disconnect();
+            }
             _receiver.OnConnectionClosed();
         }
     }
