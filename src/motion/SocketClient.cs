@@ -15,7 +15,8 @@ namespace motion
             byte[] data = new byte[sock.ReceiveBufferSize];
             args.SetBuffer(data, 0, data.Length);
             args.Completed += new EventHandler<SocketAsyncEventArgs>(SendOrReceiveCompleted);
-            sock.ReceiveAsync(args);
+            if (!sock.ReceiveAsync(args))
+                SendOrReceiveCompleted(sock, args);
         }
         /// <summary>
         /// 发送或接收完成后执行
@@ -28,8 +29,8 @@ namespace motion
                     byte[] data = new byte[e.BytesTransferred];//接收到的服务端发的数据
                     Array.Copy(e.Buffer, data, data.Length);
                     string value = Encoding.UTF8.GetString(data);
-                    if (0 < e.BytesTransferred)
-                        ((Socket)sender).ReceiveAsync(e);//这里不要开社死循环
+                    if (0 < e.BytesTransferred && !((Socket)sender).ReceiveAsync(e))//这里不要开社死循环
+                        SendOrReceiveCompleted(sender, e);
                     break;
                 case SocketAsyncOperation.Send:
                     break;
