@@ -46,18 +46,13 @@ namespace WIFIRobotCMDEngineV2
         {
             try
             {
-                byte[] CommandData = data;
-                if (null != CommandData)
+                if (null != data)
                 {
-                    socket.Send(CommandData, CommandData.Length, SocketFlags.None);
+                    socket.Send(data, data.Length, SocketFlags.None);
                 }
             }
             catch (Exception ex)
             {
-            }
-            finally
-            {
-
             }
         }
 
@@ -75,10 +70,9 @@ namespace WIFIRobotCMDEngineV2
         //bluetooth发送控制指令
         public void SendDataInComm(SerialPort comm, byte[] data)
         {
-            byte[] CusCMDData = data;
-            if (null != CusCMDData)
+            if (null != data)
             {
-                comm.Write(CusCMDData, 0, CusCMDData.Length);
+                comm.Write(data, 0, data.Length);
             }
         }
 
@@ -92,9 +86,7 @@ namespace WIFIRobotCMDEngineV2
         /// <returns>指令数组</returns>
         public byte[] CreateData(byte type, byte cmd, byte data)
         {
-            byte[] outValue;
-            outValue = new byte[] { 0xff, type, cmd, data, 0xff };
-            return outValue;
+            return new byte[] { 0xff, type, cmd, data, 0xff };
         }
 
         /// <summary>
