@@ -125,12 +125,12 @@ namespace WIFIRobotCMDEngineV2
         {
             if (true == Verify)
             {
-                if (WIFIRobotCMDEngineV2.Constant.ControlMode.WiFiMode == (Constant.ControlMode)controlType)
+                if (Constant.ControlMode.WiFiMode == (Constant.ControlMode)controlType)
                 {
-                    Thread taction = new Thread(new ThreadStart(() => SendDataInSocket(CMD_Custom, socket)));
-                    taction.Start();
+                    Thread sendThread = new Thread(() => SendDataInSocket(CMD_Custom, socket));
+                    sendThread.Start();
                 }
-                else if (WIFIRobotCMDEngineV2.Constant.ControlMode.BlueToothMode == (Constant.ControlMode)controlType)
+                else if (Constant.ControlMode.BlueToothMode == (Constant.ControlMode)controlType)
                 {
                     SendDataInComm(comm, CMD_Custom);
                 }
@@ -145,12 +145,12 @@ namespace WIFIRobotCMDEngineV2
         {
             if (true == Verify)
             {
-                if (WIFIRobotCMDEngineV2.Constant.ControlMode.WiFiMode == (Constant.ControlMode)controlType)
+                if (Constant.ControlMode.WiFiMode == (Constant.ControlMode)controlType)
                 {
-                    Thread taction = new Thread(new ThreadStart(() => SendDataInSocket(CMD_Custom, socket)));
-                    taction.Start();
+                    Thread sendThread = new Thread(() => SendDataInSocket(CMD_Custom, socket));
+                    sendThread.Start();
                 }
-                else if (WIFIRobotCMDEngineV2.Constant.ControlMode.BlueToothMode == (Constant.ControlMode)controlType)
+                else if (Constant.ControlMode.BlueToothMode == (Constant.ControlMode)controlType)
                 {
                     SendDataInComm(comm, CMD_Custom);
                 }
