@@ -225,9 +225,9 @@ namespace WIFIRobotCMDEngineV2
         public static string CMD_RightForward = "";
         public static string CMD_LeftBackward = "";
         public static string CMD_RightBackward = "";
-        public static int ControlType = 2;
+        public static int ControlType = (int)ControlMode.None;
         public static SerialPort BTCom = null;
-        public static int SignalType=0;
+        public static int SignalType = (int)SignalMode.None;
         public static IPAddress ips = null;
         public static IPEndPoint ipe = null;
         public static Socket socket = null;
