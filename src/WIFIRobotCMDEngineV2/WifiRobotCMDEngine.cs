@@ -36,7 +36,7 @@ namespace WIFIRobotCMDEngineV2
                     socket.Send(CommandData, CommandData.Length, SocketFlags.None);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -51,7 +51,7 @@ namespace WIFIRobotCMDEngineV2
                     socket.Send(data, data.Length, SocketFlags.None);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
